@@ -1,0 +1,9 @@
+/// <summary>
+/// Anchor.
+/// </summary>
+public enum Anchor
+{
+    left,
+    mid,
+    right,
+}

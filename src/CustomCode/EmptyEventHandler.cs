@@ -1,0 +1,7 @@
+namespace CustomCode
+{
+    /// <summary>
+    /// Empty event handler.
+    /// </summary>
+    public delegate void EmptyEventHandler();
+}

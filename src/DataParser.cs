@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DataParser
+{
+    private const char outSeparanor = ';';
+    private const char innerSeparanor = '|';
+
+}

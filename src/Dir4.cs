@@ -1,0 +1,10 @@
+/// <summary>
+/// Dir4.
+/// </summary>
+public enum Dir4
+{
+    Top,
+    Bottm,
+    Left,
+    Right,
+}

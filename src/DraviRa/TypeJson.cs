@@ -1,0 +1,11 @@
+namespace DraviRa
+{
+    /// <summary>
+    /// Type json.
+    /// </summary>
+    public enum TypeJson
+    {
+        ProjectInfo,
+        BuildParams
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Empty event.
+/// </summary>
+public delegate void EmptyEvent();

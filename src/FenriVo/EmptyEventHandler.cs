@@ -1,0 +1,7 @@
+namespace FenriVo
+{
+    /// <summary>
+    /// Empty event handler.
+    /// </summary>
+    public delegate void EmptyEventHandler();
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Float event.
+/// </summary>
+public delegate void FloatEvent(float value);

@@ -1,0 +1,9 @@
+/// <summary>
+/// Horizontal align.
+/// </summary>
+public enum HorizontalAlign
+{
+    Left = -1,
+    Mid = 0,
+    Right = 1,
+}
