@@ -117,6 +117,10 @@ public class Game : MonoBehaviour {
        WETrickCount = 0; 
        NSTrickNeed = 0;
        WETrickNeed = 0;
+       _contract = new Contract();
+       Players[2].IsAi = true;
+       conditionPanel.transform.GetChild(0).GetChild(2).GetComponent<TextMesh>().text = NSTrickCount.ToString();
+       conditionPanel.transform.GetChild(1).GetChild(2).GetComponent<TextMesh>().text = WETrickCount.ToString();
        InitGame();
     }
     public GamePlayer ActivePlayer
