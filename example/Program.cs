@@ -91,6 +91,7 @@ public static class Program
             Label(tricks, "Count", "0");
         }
         game.AuctionCanvas = Canvas("Auction history", "History");
+        Make("History", game.AuctionCanvas.transform.GetChild(0).GetChild(0));
         game.AuctionButtonPanel = Make("Call", null);
         GameObject pass = Make("Pass", game.AuctionButtonPanel.transform);
         pass.AddComponent<Text>().text = "Pass";
@@ -109,7 +110,7 @@ public static class Program
         }
         Make("Deck", null).AddComponent<DeckController>().transform.position = new Vector3(0f, -9f);
         game.statePanel = Canvas("State", "Result");
-        game.statePanel.transform.GetChild(0).GetChild(0).GetChild(0).gameObject.AddComponent<TextMesh>();
+        Make("Result", game.statePanel.transform.GetChild(0).GetChild(0)).AddComponent<TextMesh>();
         game.statePanel.gameObject.SetActive(false);
         Make("CardSnd", null).AddComponent<AudioSource>();
         Make("HitSnd", null).AddComponent<AudioSource>();
@@ -127,13 +128,12 @@ public static class Program
         Make(name, parent.transform).AddComponent<TextMesh>().text = text;
     }
 
-    // A canvas, inactive until the game shows it, whose child 0 holds the named groups; the first group holds one more.
+    // A canvas, inactive until the game shows it, whose child 0 holds the named groups.
     static Canvas Canvas(string name, params string[] groups)
     {
         Canvas canvas = Make(name, null).AddComponent<Canvas>();
         Transform panel = Make("Panel", canvas.transform).transform;
         foreach (string group in groups) Make(group, panel);
-        Make(groups[0], panel.GetChild(0));
         canvas.gameObject.SetActive(false);
         return canvas;
     }

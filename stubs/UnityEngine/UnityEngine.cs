@@ -45,10 +45,13 @@ namespace UnityEngine
             }
             Doomed.ForEach(Remove);
             Doomed.Clear();
-            if (Level == null) return;
-            Objects.ToList().ForEach(Remove);
-            Scenes[Level]();
-            Level = null;
+            if (Level != null)
+            {
+                Objects.ToList().ForEach(Remove);
+                Scenes[Level]();
+                Level = null;
+            }
+            Waiting.RemoveAll(c => c.owner.gameObject.destroyed);
         }
 
         static void Remove(GameObject obj)
@@ -57,7 +60,6 @@ namespace UnityEngine
             obj.transform.SetParent(null);
             foreach (Transform child in obj.transform) Remove(child.gameObject);
             Objects.Remove(obj);
-            Waiting.RemoveAll(c => c.owner.gameObject.destroyed);
         }
     }
 
