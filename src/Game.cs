@@ -279,7 +279,11 @@ public class Game : MonoBehaviour {
 				}
 				foreach (Transform child in AuctionCanvas1.transform.GetChild(0).GetChild(2).transform)
 				{
-					if(child.gameObject == AuctionCanvas1.transform.GetChild(0).GetChild(2).GetChild(currentIndex).gameObject) WETrickNeed = Convert.ToInt32(child.GetComponent<TextMesh>().text);
+					if(child.gameObject == AuctionCanvas1.transform.GetChild(0).GetChild(2).GetChild(currentIndex).gameObject)
+					{
+						if(ActivePlayer.Direction == StaticData.Direction.North || ActivePlayer.Direction == StaticData.Direction.South) NSTrickNeed = Convert.ToInt32(child.GetComponent<TextMesh>().text);
+						else WETrickNeed = Convert.ToInt32(child.GetComponent<TextMesh>().text);
+					}
 					child.GetComponent<TextMesh>().text = string.Empty;
 					child.GetComponent<Button>().enabled = false;
 					if(child.gameObject == AuctionCanvas1.transform.GetChild(0).GetChild(2).GetChild(currentIndex).gameObject) break;
