@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class DataParser
 {
-    private const char outSeparanor = ';';
-    private const char innerSeparanor = '|';
+    private const char outSeparator = ';';
+    private const char innerSeparator = '|';
 
 }

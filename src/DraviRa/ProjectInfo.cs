@@ -4,7 +4,7 @@ namespace DraviRa
     /// Project info inside.
     /// THIS CLASS IS GENERATED AUTOMATICALLY! DON'T MODIFY IT!
     /// </summary>
-    static internal class CyvoDex
+    static internal class ProjectInfo
     {
         public static string[] availableLanguages;
         public static string[] resolutions;
