@@ -11,7 +11,7 @@ public class DeckController : MonoBehaviour
         {
             for (int value = 2; value <= 14; value++)
             {
-                GameObject card = Instantiate(Resources.Load("Prefabs/Card") as GameObject) as GameObject;
+                GameObject card = Instantiate(Resources.Load("Prefabs/Card")) as GameObject;
                 card.transform.SetParent(transform);
                 card.transform.position = transform.position;
                 GameCard gameCard = card.GetComponent<GameCard>();

@@ -79,7 +79,7 @@ public class Game : MonoBehaviour {
 		conditionPanel.SetActive(false);
 		contractPanel.SetActive(false);
 		_units = new List<GamePlayer>(Players);
-		_units.ForEach(player => player.gameObject.SetActive(true)); ;
+		_units.ForEach(player => player.gameObject.SetActive(true));
 		StartCoroutine("DistributionCards");
 	}
     public void RestartGame()
@@ -190,8 +190,7 @@ public class Game : MonoBehaviour {
 				{
 					if(round.Any(card1 => card1.Suit == _contract.Bid.Suit))
 					{
-						var tmpList = round.FindAll(card1 => card1.Suit == _contract.Bid.Suit);
-						bestCard = tmpList.OrderByDescending(x => x.Value).First();
+						bestCard = round.FindAll(card1 => card1.Suit == _contract.Bid.Suit).OrderByDescending(x => x.Value).First();
 					}
 					else
 					{
@@ -290,7 +289,7 @@ public class Game : MonoBehaviour {
 				}
 
 					
-GameObject group = Instantiate(Resources.Load("Prefabs/Bid") as GameObject) as GameObject;
+GameObject group = Instantiate(Resources.Load("Prefabs/Bid")) as GameObject;
 group.transform.GetChild(1).GetComponent<Text>().text = ActivePlayer.Direction.ToString();
 group.transform.GetChild(2).GetComponent<Image>().sprite = currentGameObject.GetComponent<Image>().sprite;
 group.transform.GetChild(3).GetComponent<Text>().text = currentGameObject.GetComponent<Bid>().NumberOfTricks.ToString();
@@ -327,7 +326,7 @@ group.transform.localScale = new Vector3(1f, 1f);
 				  if(child.gameObject == AuctionCanvas1.transform.GetChild(0).GetChild(2).GetChild(currentIndex).gameObject) break;
 			  }
 
-GameObject group = Instantiate(Resources.Load("Prefabs/Bid") as GameObject) as GameObject;
+GameObject group = Instantiate(Resources.Load("Prefabs/Bid")) as GameObject;
 group.transform.GetChild(1).GetComponent<Text>().text = ActivePlayer.Direction.ToString();
 group.transform.GetChild(2).GetComponent<Image>().sprite = currentGameObject.GetComponent<Image>().sprite;
 group.transform.GetChild(3).GetComponent<Text>().text = currentGameObject.GetComponent<Bid>().NumberOfTricks.ToString();
@@ -442,22 +441,17 @@ group.transform.localScale = new Vector3(1f, 1f);
         switch (player.Direction)
         {
 			case StaticData.Direction.North:
-				float playerX = 0f;
-				Vector3 vector1 = player.hands[0].transform.position;
-				playerVector = new Vector3(playerX, vector1.y);
+				playerVector = new Vector3(0f, player.hands[0].transform.position.y);
 				NSTrickCount += 1;
 				conditionPanel.transform.GetChild(0).GetChild(2).GetComponent<TextMesh>().text = NSTrickCount.ToString();
 				break;
 			case StaticData.Direction.East:
-				Vector3 vector2 = player.hands[0].transform.position;
-				playerVector = new Vector3(vector2.x, 0);
+				playerVector = new Vector3(player.hands[0].transform.position.x, 0);
 				WETrickCount += 1;
 				conditionPanel.transform.GetChild(1).GetChild(2).GetComponent<TextMesh>().text = WETrickCount.ToString();
 				break;
 			case StaticData.Direction.South:
-				float playerY = 0f;
-				Vector3 vector3 = player.hands[0].transform.position;
-				playerVector = new Vector3(playerY, vector3.y);
+				playerVector = new Vector3(0f, player.hands[0].transform.position.y);
 				NSTrickCount += 1;
 				conditionPanel.transform.GetChild(0).GetChild(2).GetComponent<TextMesh>().text = NSTrickCount.ToString();
 				break;
@@ -506,17 +500,17 @@ group.transform.localScale = new Vector3(1f, 1f);
 		int j = 1;
 		for(int index = 1; index<36; index++)
 		{
-		GameObject groupStar = Instantiate(Resources.Load("Prefabs/denomination") as GameObject) as GameObject;
-		groupStar.transform.SetParent (AuctionCanvas1.transform.GetChild(0).GetChild(1));
-        groupStar.transform.localScale = new Vector3(1f, 1f, 1f);
-		groupStar.GetComponent<Bid>().Suit = (StaticData.Suit)j;
-		groupStar.GetComponent<Image>().sprite = StaticData.Sprites[groupStar.GetComponent<Bid>().Suit.ToString()];
-       	groupStar.GetComponent<Bid>().NumberOfTricks = i;
+		GameObject denomination = Instantiate(Resources.Load("Prefabs/denomination")) as GameObject;
+		denomination.transform.SetParent (AuctionCanvas1.transform.GetChild(0).GetChild(1));
+        denomination.transform.localScale = new Vector3(1f, 1f, 1f);
+		denomination.GetComponent<Bid>().Suit = (StaticData.Suit)j;
+		denomination.GetComponent<Image>().sprite = StaticData.Sprites[denomination.GetComponent<Bid>().Suit.ToString()];
+       	denomination.GetComponent<Bid>().NumberOfTricks = i;
 		
-		GameObject groupTextStar = Instantiate(Resources.Load("Prefabs/denominationText") as GameObject) as GameObject;
-  		groupTextStar.transform.SetParent(AuctionCanvas1.transform.GetChild(0).GetChild(2));
-        groupTextStar.transform.localScale = new Vector3(1f, 1f, 1f);
-		groupTextStar.GetComponent<TextMesh>().text = i.ToString();
+		GameObject denominationText = Instantiate(Resources.Load("Prefabs/denominationText")) as GameObject;
+  		denominationText.transform.SetParent(AuctionCanvas1.transform.GetChild(0).GetChild(2));
+        denominationText.transform.localScale = new Vector3(1f, 1f, 1f);
+		denominationText.GetComponent<TextMesh>().text = i.ToString();
        
 		if(index%5 == 0) i++;
 		j++;
