@@ -165,7 +165,7 @@ public static class Program
                 buttons.Add(button);
                 item = "[" + buttons.Count + "]" + item;
             }
-            string key = obj.GetComponent<GameCard>() != null && Vector3.Distance(transform.position, new Vector3(0f, 0f)) < 3f ? "Table"
+            string key = obj.GetComponent<GameCard>() != null && Vector3.Distance(transform.position, Vector3.zero) < 3f ? "Table"
                 : transform.parent == null ? obj.name : transform.parent.gameObject.name;
             if (!lines.ContainsKey(key)) lines[key] = new List<string>();
             lines[key].Add(item);

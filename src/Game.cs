@@ -151,7 +151,7 @@ public class Game : MonoBehaviour {
 				var goodCards = ActivePlayer.hands[0].Cards.Where(card => card.Suit == round.First().Suit);
 				goodCards.ToList().ForEach(card => card.GetComponent<Button>().enabled = true);
 				var badCards = ActivePlayer.hands[0].Cards.Where(card => card.Suit != round.First().Suit);
-				badCards.ToList().ForEach(card => {card.GetComponent<Button>().enabled = false;card.GetComponent<Image>().color = new Color(0.5f, 0.5f, 0.5f, 1f);});
+				badCards.ToList().ForEach(card => {card.GetComponent<Button>().enabled = false;card.GetComponent<Image>().color = Color.gray;});
 			}
 			else
 			{
@@ -168,7 +168,7 @@ public class Game : MonoBehaviour {
 	void EndTurn(){
     if(!ActivePlayer.IsAi)
     {
-		ActivePlayer.hands[0].Cards.ForEach(card => {card.GetComponent<Button>().enabled = false;card.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);});
+		ActivePlayer.hands[0].Cards.ForEach(card => {card.GetComponent<Button>().enabled = false;card.GetComponent<Image>().color = Color.white;});
 	}
 		if (round.Count == 4)
 		{
@@ -435,7 +435,7 @@ group.transform.localScale = new Vector3(1f, 1f);
     IEnumerator FinishRound(GamePlayer player)
     {
 		yield return new WaitForSeconds(1f);
-		round.ForEach(card => card.StartCoroutine(card.MoveTo(new Vector3(0f, 0f), false)));
+		round.ForEach(card => card.StartCoroutine(card.MoveTo(Vector3.zero, false)));
 		yield return new WaitForSeconds(0.5f);
 		Vector3 playerVector;
         switch (player.Direction)
@@ -502,14 +502,14 @@ group.transform.localScale = new Vector3(1f, 1f);
 		{
 		GameObject denomination = Instantiate(Resources.Load("Prefabs/denomination")) as GameObject;
 		denomination.transform.SetParent (AuctionCanvas1.transform.GetChild(0).GetChild(1));
-        denomination.transform.localScale = new Vector3(1f, 1f, 1f);
+        denomination.transform.localScale = Vector3.one;
 		denomination.GetComponent<Bid>().Suit = (StaticData.Suit)j;
 		denomination.GetComponent<Image>().sprite = StaticData.Sprites[denomination.GetComponent<Bid>().Suit.ToString()];
        	denomination.GetComponent<Bid>().NumberOfTricks = i;
 		
 		GameObject denominationText = Instantiate(Resources.Load("Prefabs/denominationText")) as GameObject;
   		denominationText.transform.SetParent(AuctionCanvas1.transform.GetChild(0).GetChild(2));
-        denominationText.transform.localScale = new Vector3(1f, 1f, 1f);
+        denominationText.transform.localScale = Vector3.one;
 		denominationText.GetComponent<TextMesh>().text = i.ToString();
        
 		if(index%5 == 0) i++;

@@ -192,7 +192,7 @@ namespace UnityEngine
 
         public Transform parent { get; private set; }
         public Vector3 position { get; set; }
-        public Vector3 localScale { get; set; } = new Vector3(1f, 1f, 1f);
+        public Vector3 localScale { get; set; } = Vector3.one;
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index) { return children[index]; }
@@ -212,6 +212,9 @@ namespace UnityEngine
     public struct Vector3
     {
         public float x, y, z;
+
+        public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
+        public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 
         public Vector3(float x, float y) : this(x, y, 0f) { }
 
@@ -241,6 +244,9 @@ namespace UnityEngine
     public struct Color
     {
         public float r, g, b, a;
+
+        public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
+        public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
 
         public Color(float r, float g, float b, float a)
         {
@@ -355,7 +361,7 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         public Sprite sprite { get; set; }
-        public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
+        public Color color { get; set; } = Color.white;
     }
 
     public class Text : Behaviour
